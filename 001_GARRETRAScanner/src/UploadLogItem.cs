@@ -4,10 +4,10 @@ using System.Net.Http.Headers;
 using System.Timers;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using jalriVo.Scanner.ScannerLib;
-using jalriVo.Scanner.LabelLib;
-using jalriVo.Scanner.CustomSplit;
-using jalriVo.Scanner.Common;
+using GARRETRA.Scanner.Barcode;
+using GARRETRA.Scanner.Label;
+using GARRETRA.Scanner.CustomSplit;
+using GARRETRA.Scanner.Utils;
 
 namespace GARRETRA.Scanner
 {

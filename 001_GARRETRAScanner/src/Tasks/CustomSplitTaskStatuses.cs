@@ -1,0 +1,10 @@
+namespace GARRETRA.Scanner.Tasks
+{
+    public enum CustomSplitTaskStatuses
+    {
+        WaitingToStart,
+        CustomSplitInProgress,
+        Completed,
+        Error
+    }
+}

@@ -1,0 +1,10 @@
+namespace GARRETRA.Scanner.Tasks
+{
+    public enum UploadTaskStatuses
+    {
+        WaitingToStart,
+        UploadInProgress,
+        Completed,
+        Error
+    }
+}
