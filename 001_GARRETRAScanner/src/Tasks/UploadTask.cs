@@ -119,6 +119,7 @@ namespace GARRETRA.Scanner.Tasks
                 percentage = value;
                 FirePropertyChangedEvent("Percentage");
                 FirePropertyChangedEvent("Status");
+                FireUploadPercentageChanged();
             }
         }
 

@@ -58,6 +58,7 @@ namespace GARRETRA.Scanner.Utils.Settings
             public string BarcodeURL { get; set; }
             public string UploadURL { get; set; }
             public string LoginName { get; set; }
+            public string Password { get; set; }
 
             public ConnectionItem()
             {
@@ -65,6 +66,7 @@ namespace GARRETRA.Scanner.Utils.Settings
                 this.BarcodeURL = null;
                 this.UploadURL = null;
                 this.LoginName = null;
+                this.Password = null;
             }
         }
     }
