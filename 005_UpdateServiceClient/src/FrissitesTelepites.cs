@@ -147,8 +147,8 @@ namespace UpdateService.Client
                     frissites.Verzio = UpdateClient.FrissitesVerzioLekerdezese(fId);
                     FireUpdateDownloadStarted(frissites.Verzio);
 
-                    frissites.Mappa = TeljesExeEleresiUt.Substring(0, TeljesExeEleresiUt.LastIndexOf('\\')) + "\\updates\\V" + frissites.Verzio;
-                    MappanBelulEllenorzese(TeljesExeEleresiUt.Substring(0, TeljesExeEleresiUt.LastIndexOf('\\')) + "\\updates", frissites.Mappa);
+                    frissites.Mappa = Path.GetDirectoryName(TeljesExeEleresiUt) + "\\updates\\V" + frissites.Verzio;
+                    MappanBelulEllenorzese(Path.GetDirectoryName(TeljesExeEleresiUt) + "\\updates", frissites.Mappa);
                     frissites.AdatbazisSzerverTipus = (AdatbazisSzerverTipusok)UpdateClient.FrissitesAdatbazisTipusLekerdezese(fId);
                     if (!Directory.Exists(frissites.Mappa))
                         Directory.CreateDirectory(frissites.Mappa);
@@ -248,7 +248,7 @@ namespace UpdateService.Client
             if (!Directory.Exists(Frissites.BackupMappa))
                 Directory.CreateDirectory(Frissites.BackupMappa);
 
-            string Mappa = TeljesExeEleresiUt.Substring(0, TeljesExeEleresiUt.LastIndexOf('\\'));
+            string Mappa = Path.GetDirectoryName(TeljesExeEleresiUt);
             foreach (FajlElem f in Frissites.FrissitendoFajlok)
             {
                 MappanBelulEllenorzese(Mappa, Mappa + "\\" + (f.Mappa != "" ? f.Mappa + "\\" : "") + f.EredetiNev);
@@ -304,10 +304,10 @@ namespace UpdateService.Client
 
         private static void MappanBelulEllenorzese(string Alap, string Utvonal)
         {
-            string AlapTeljes = Path.GetFullPath(Alap).TrimEnd('\\') + "\\";
+            string AlapTeljes = Path.GetFullPath(Alap).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string Teljes = Path.GetFullPath(Utvonal);
             if (!Teljes.StartsWith(AlapTeljes, StringComparison.OrdinalIgnoreCase) &&
-                !string.Equals(Teljes.TrimEnd('\\') + "\\", AlapTeljes, StringComparison.OrdinalIgnoreCase))
+                !string.Equals(Teljes.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, AlapTeljes, StringComparison.OrdinalIgnoreCase))
                 throw new Exception("Az elérési út kívül esik a megengedett mappán: " + Utvonal);
         }
 
@@ -344,7 +344,7 @@ namespace UpdateService.Client
 
         private void FrissitesElvegzese(FrissitesElem Frissites)
         {
-            String Mappa = TeljesExeEleresiUt.Substring(0, TeljesExeEleresiUt.LastIndexOf('\\'));
+            String Mappa = Path.GetDirectoryName(TeljesExeEleresiUt);
             String MappaletoltesFolder = Frissites.Mappa;
 
             // Futatáas nélküli fájlok másolása
