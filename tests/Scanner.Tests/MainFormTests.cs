@@ -1,0 +1,75 @@
+using GARRETRA.Scanner.Utils;
+using GARRETRA.Scanner.Utils.Printers;
+using GARRETRA.Scanner.Utils.Settings;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace GARRETRA.Scanner.Tests
+{
+    public class MainFormTests
+    {
+        [Fact]
+        public void DroppedPdfIsSplitUploadedAndLogged()
+        {
+            using (DocumentServer server = new DocumentServer("{ 'Users': [], 'Codes': [ " +
+                "{ 'Code': 'AB12/345', 'ControllerName': 'Iktato', 'Id': '17', 'StorageServer': 'http://localhost:{PORT}', 'Database': 'DB1', 'Description': 'Levél' }, " +
+                "{ 'Code': 'X-1-2/3', 'ControllerName': 'Iktato', 'Id': '18', 'StorageServer': 'http://localhost:{PORT}', 'Database': 'DB1', 'Description': 'Számla' } ] }"))
+            {
+                server.UseAsWorkingDirectory(true, server.Url);
+                string folder = Path.Combine(server.Root, "be");
+                GeneralSettings.SaveSettings(new GeneralSettings.GeneralSettingsItem { EnableUpload = true, UploadPath = folder });
+
+                using (MainForm form = new MainForm())
+                {
+                    form.Show();
+                    SplitTests.MakePdf(folder, "scan.pdf", "AB12/345", null, "X-1-2/3");
+                    string uploaded = Path.Combine(folder, "uploaded", DateTime.Now.ToString("yyyy-MM-dd"));
+                    ListView log = (ListView)form.Controls.Find("listViewLog", true).Single();
+                    DocumentServer.WaitUntil(() => log.Items.Count == 2);
+
+                    Assert.Equal(2, SplitTests.Pages(Path.Combine(server.Storage, "DB1", "Iktato", "17", "AB12~345.pdf")));
+                    Assert.Equal("Számla", File.ReadAllText(Path.Combine(server.Storage, "DB1", "Iktato", "18", "X-1-2~3.pdf.description.txt")));
+                    Assert.True(File.Exists(Path.Combine(uploaded, "AB12~345.pdf")) && File.Exists(Path.Combine(uploaded, "X-1-2~3.pdf")));
+                    Assert.Equal(new[] { "Befejezve", "Befejezve" }, Log.LoadLog().Select(i => i.Status));
+                    Assert.Equal("Befejezve", log.Items[1].SubItems[3].Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void WaitingBarcodeAndLabelArePrintedAsPdf()
+        {
+            using (DocumentServer server = new DocumentServer("{ 'Users': [ { 'Loginname': 'scanner', 'Password': 'titok' } ], 'Codes': [], " +
+                "'Barcodes': { 'scanner': [ { 'id': 'AB12/346', 'Date': '2026-12-14T10:00:00', 'Monogram': 'KJ', 'DeadlineDate': '2026-12-20T00:00:00' } ] }, " +
+                "'Etiquettes': { 'scanner': [ { 'id': '1', 'Date': '2026-12-14T10:00:00', 'Sender': 'Kiss János', 'Address': 'Budapest, Kossuth tér 1.' } ] } }"))
+            {
+                server.UseAsWorkingDirectory(true, server.Url);
+                GeneralSettings.SaveSettings(new GeneralSettings.GeneralSettingsItem { EnablePrint = true, PrinterName = "PDF", Stamper = true, UserCode = true, Deadline = true, ShowLabelClientDetails = true });
+                string output = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+                Directory.CreateDirectory(output);
+                string[] before = Directory.GetFiles(output);
+
+                using (MainForm form = new MainForm())
+                {
+                    form.Show();
+                    DocumentServer.WaitUntil(() => Directory.GetFiles(output).Except(before).Count() == 2 && Run("lpstat", "-o") == "");
+                }
+                string text = string.Join("\n", Directory.GetFiles(output).Except(before).Select(f => Run("pdftotext", "\"" + f + "\" -")));
+
+                Assert.Contains("*$AB12/346*", text);
+                Assert.Contains("2026-12-14 KJ HI: 2026-12-20", text);
+                Assert.Contains("Kiss János", text);
+                Assert.Contains("Budapest, Kossuth tér 1.", text);
+            }
+        }
+
+        private static string Run(string Program, string Arguments)
+        {
+            return Process.Start(new ProcessStartInfo(Program, Arguments) { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+        }
+    }
+}
