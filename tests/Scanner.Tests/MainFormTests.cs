@@ -27,6 +27,7 @@ namespace GARRETRA.Scanner.Tests
                 {
                     form.Show();
                     SplitTests.MakePdf(folder, "scan.pdf", "AB12/345", null, "X-1-2/3");
+                    File.WriteAllText(Path.Combine(folder, "broken.pdf"), "no pdf");
                     string uploaded = Path.Combine(folder, "uploaded", DateTime.Now.ToString("yyyy-MM-dd"));
                     ListView log = (ListView)form.Controls.Find("listViewLog", true).Single();
                     DocumentServer.WaitUntil(() => log.Items.Count == 2);
@@ -36,6 +37,7 @@ namespace GARRETRA.Scanner.Tests
                     Assert.True(File.Exists(Path.Combine(uploaded, "AB12~345.pdf")) && File.Exists(Path.Combine(uploaded, "X-1-2~3.pdf")));
                     Assert.Equal(new[] { "Befejezve", "Befejezve" }, Log.LoadLog().Select(i => i.Status));
                     Assert.Equal("Befejezve", log.Items[1].SubItems[3].Text);
+                    Assert.Equal(Path.Combine(folder, "broken.pdf"), ((ListView)form.Controls.Find("listViewErrorFiles", true).Single()).Items[0].Text);
                 }
             }
         }

@@ -29,6 +29,11 @@ namespace GARRETRA.Scanner.Forms
         private void InitializeComponent()
         {
             this.dataGridViewConnections = new System.Windows.Forms.DataGridView();
+            this.columnId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.columnBarcodeURL = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.columnUploadURL = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.columnLoginName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.columnPassword = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.buttonOK = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -38,12 +43,44 @@ namespace GARRETRA.Scanner.Forms
             // 
             // dataGridViewConnections
             // 
+            this.dataGridViewConnections.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.columnId,
+            this.columnBarcodeURL,
+            this.columnUploadURL,
+            this.columnLoginName,
+            this.columnPassword});
             this.dataGridViewConnections.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridViewConnections.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridViewConnections.Location = new System.Drawing.Point(0, 0);
             this.dataGridViewConnections.Name = "dataGridViewConnections";
             this.dataGridViewConnections.Size = new System.Drawing.Size(694, 332);
             this.dataGridViewConnections.TabIndex = 0;
+            // 
+            // columnId
+            // 
+            this.columnId.HeaderText = "Id";
+            this.columnId.Name = "columnId";
+            this.columnId.ValueType = typeof(int);
+            // 
+            // columnBarcodeURL
+            // 
+            this.columnBarcodeURL.HeaderText = "BarcodeURL";
+            this.columnBarcodeURL.Name = "columnBarcodeURL";
+            // 
+            // columnUploadURL
+            // 
+            this.columnUploadURL.HeaderText = "UploadURL";
+            this.columnUploadURL.Name = "columnUploadURL";
+            // 
+            // columnLoginName
+            // 
+            this.columnLoginName.HeaderText = "LoginName";
+            this.columnLoginName.Name = "columnLoginName";
+            // 
+            // columnPassword
+            // 
+            this.columnPassword.HeaderText = "Password";
+            this.columnPassword.Name = "columnPassword";
             // 
             // buttonOK
             // 
@@ -102,6 +139,11 @@ namespace GARRETRA.Scanner.Forms
         #endregion
 
         private System.Windows.Forms.DataGridView dataGridViewConnections;
+        private System.Windows.Forms.DataGridViewTextBoxColumn columnId;
+        private System.Windows.Forms.DataGridViewTextBoxColumn columnBarcodeURL;
+        private System.Windows.Forms.DataGridViewTextBoxColumn columnUploadURL;
+        private System.Windows.Forms.DataGridViewTextBoxColumn columnLoginName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn columnPassword;
         private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Panel panel1;

@@ -1,6 +1,5 @@
 using System;
-using System.ComponentModel;
-using System.Linq;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using GARRETRA.Scanner.Utils.Settings;
 
@@ -11,8 +10,6 @@ namespace GARRETRA.Scanner.Forms
     /// </summary>
     public partial class ConnectionSettingsForm : Form
     {
-        private BindingList<ConnectionSettings.ConnectionItem> connections;
-
         public ConnectionSettingsForm()
         {
             InitializeComponent();
@@ -20,8 +17,10 @@ namespace GARRETRA.Scanner.Forms
 
         private void ConnectionSettingsForm_Load(object sender, EventArgs e)
         {
-            connections = new BindingList<ConnectionSettings.ConnectionItem>(ConnectionSettings.LoadSettings());
-            dataGridViewConnections.DataSource = connections;
+            foreach (ConnectionSettings.ConnectionItem item in ConnectionSettings.LoadSettings())
+            {
+                dataGridViewConnections.Rows.Add(item.Id, item.BarcodeURL, item.UploadURL, item.LoginName, item.Password);
+            }
         }
 
         private void buttonOK_Click(object sender, EventArgs e)
@@ -29,7 +28,22 @@ namespace GARRETRA.Scanner.Forms
             try
             {
                 dataGridViewConnections.EndEdit();
-                ConnectionSettings.SaveSettings(connections.ToList());
+                List<ConnectionSettings.ConnectionItem> connections = new List<ConnectionSettings.ConnectionItem>();
+                foreach (DataGridViewRow row in dataGridViewConnections.Rows)
+                {
+                    if (!row.IsNewRow)
+                    {
+                        connections.Add(new ConnectionSettings.ConnectionItem
+                        {
+                            Id = Convert.ToInt32(row.Cells[0].Value ?? -1),
+                            BarcodeURL = (string)row.Cells[1].Value,
+                            UploadURL = (string)row.Cells[2].Value,
+                            LoginName = (string)row.Cells[3].Value,
+                            Password = (string)row.Cells[4].Value
+                        });
+                    }
+                }
+                ConnectionSettings.SaveSettings(connections);
                 this.DialogResult = DialogResult.OK;
             }
             catch
