@@ -30,14 +30,16 @@ namespace GARRETRA.Scanner.Tests
                     File.WriteAllText(Path.Combine(folder, "broken.pdf"), "no pdf");
                     string uploaded = Path.Combine(folder, "uploaded", DateTime.Now.ToString("yyyy-MM-dd"));
                     ListView log = (ListView)form.Controls.Find("listViewLog", true).Single();
-                    DocumentServer.WaitUntil(() => log.Items.Count == 2);
+                    ListView errors = (ListView)form.Controls.Find("listViewErrorFiles", true).Single();
+                    DocumentServer.WaitUntil(() => log.Items.Count == 2 && errors.Items.Count == 1);
 
                     Assert.Equal(2, SplitTests.Pages(Path.Combine(server.Storage, "DB1", "Iktato", "17", "AB12~345.pdf")));
                     Assert.Equal("Számla", File.ReadAllText(Path.Combine(server.Storage, "DB1", "Iktato", "18", "X-1-2~3.pdf.description.txt")));
                     Assert.True(File.Exists(Path.Combine(uploaded, "AB12~345.pdf")) && File.Exists(Path.Combine(uploaded, "X-1-2~3.pdf")));
                     Assert.Equal(new[] { "Befejezve", "Befejezve" }, Log.LoadLog().Select(i => i.Status));
                     Assert.Equal("Befejezve", log.Items[1].SubItems[3].Text);
-                    Assert.Equal(Path.Combine(folder, "broken.pdf"), ((ListView)form.Controls.Find("listViewErrorFiles", true).Single()).Items[0].Text);
+                    Assert.Equal(4, ((ListView)form.Controls.Find("listViewTasks", true).Single()).Items.Count);
+                    Assert.Equal(Path.Combine(folder, "broken.pdf"), errors.Items[0].Text);
                 }
             }
         }
@@ -67,6 +69,14 @@ namespace GARRETRA.Scanner.Tests
                 Assert.Contains("Kiss János", text);
                 Assert.Contains("Budapest, Kossuth tér 1.", text);
             }
+        }
+
+        [Fact]
+        public void PrintingToAMissingPrinterFailsWithItsMessage()
+        {
+            string message;
+            Assert.False(PrinterProvider.PrintLabel("Nincs ilyen nyomtató", "Budapest", out message));
+            Assert.NotEmpty(message);
         }
 
         private static string Run(string Program, string Arguments)
