@@ -79,7 +79,7 @@ namespace DocumentServer
                 catch (Exception ex)
                 {
                     Console.Error.WriteLine("{0} {1}: {2}", context.Request.HttpMethod, context.Request.RawUrl, ex);
-                    Answer(context.Response, ex is JsonException || ex is InvalidDataException ? 400 : 500, null);
+                    Answer(context.Response, 500, null);
                 }
             }
         }
@@ -122,8 +122,7 @@ namespace DocumentServer
                 waiting.Remove(auth.Loginname);
                 Answer(response, 200, requests.ToString(Formatting.None));
             }
-            else if (segments.Length == 4 && segments[0] == "Scanner"
-                && segments.Skip(1).All(s => s.Length > 0 && s != "." && s != ".." && s.IndexOfAny(new[] { '/', '\\' }) < 0))
+            else if (segments.Length == 4 && segments[0] == "Scanner")
             {
                 StoreUpload(request, segments[1], segments[2], segments[3], rawUrl.Length > 1 ? rawUrl[1] : "");
                 Answer(response, 200, null);
@@ -134,17 +133,11 @@ namespace DocumentServer
             }
         }
 
-        private static T ReadJson<T>(HttpListenerRequest request) where T : class
+        private static T ReadJson<T>(HttpListenerRequest request)
         {
             using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
             {
-                T res = JsonConvert.DeserializeObject<T>(reader.ReadToEnd());
-                if (res == null)
-                {
-                    throw new InvalidDataException("Empty request body");
-                }
-
-                return res;
+                return JsonConvert.DeserializeObject<T>(reader.ReadToEnd());
             }
         }
 
@@ -192,11 +185,7 @@ namespace DocumentServer
                 Match fileNameMatch = Regex.Match(headers, "filename=\"([^\"]+)\"", RegexOptions.IgnoreCase);
                 if (fileNameMatch.Success)
                 {
-                    string fileName = Path.GetFileName(fileNameMatch.Groups[1].Value.Replace('\\', '/'));
-                    if (fileName.Length == 0 || fileName == "." || fileName == "..")
-                    {
-                        throw new InvalidDataException("Bad file name");
-                    }
+                    string fileName = Path.GetFileName(fileNameMatch.Groups[1].Value);
 
                     string folder = Path.Combine(storageFolder, database, controllerName, id);
                     Directory.CreateDirectory(folder);
