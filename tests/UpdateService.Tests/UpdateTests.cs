@@ -26,18 +26,16 @@ namespace UpdateService.Tests
             hosts = UpdateServer.Inditas(Path.Combine(dir, "updates"));
         }
 
-        private byte[] Fajl(string Nev, int Meret, byte Ertek)
+        private void Fajl(string Nev, int Meret, byte Ertek)
         {
             string f = Path.Combine(dir, Nev);
-            if (!File.Exists(f))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(f));
-                var b = new byte[Meret];
-                for (int i = 0; i < Meret; i++) b[i] = (byte)(Ertek + i);
-                File.WriteAllBytes(f, b);
-            }
-            return File.ReadAllBytes(f);
+            Directory.CreateDirectory(Path.GetDirectoryName(f));
+            var b = new byte[Meret];
+            for (int i = 0; i < Meret; i++) b[i] = (byte)(Ertek + i);
+            File.WriteAllBytes(f, b);
         }
+
+        private byte[] Olvas(string Nev) => File.ReadAllBytes(Path.Combine(dir, Nev));
 
         public void Dispose()
         {
@@ -55,7 +53,7 @@ namespace UpdateService.Tests
             t.OnFilesDownloadingStarted += n => fajlok = n;
             t.OnFileDownloadingFinished += (s, e) => letoltve++;
             t.OnFinished += (s, e) => kesz = true;
-            byte[] regi = Fajl("prog/Prog.exe", 0, 0);
+            byte[] regi = Olvas("prog/Prog.exe");
             await Task.Run(() => { t.FrissitesekLetoltese(); t.FrissitesekTelepitese(); });
 
             string v = Path.Combine(dir, "prog", "updates", "V1.0.0.2");
@@ -63,8 +61,8 @@ namespace UpdateService.Tests
             Assert.Equal(new[] { 3, 3 }, new[] { fajlok, letoltve });
             Assert.Equal(3, Directory.GetFiles(v).Length);
             Assert.Equal(regi, File.ReadAllBytes(Path.Combine(v, "backup", "Prog.exe")));
-            Assert.Equal(Fajl("updates/Prog/1.0.0.2/files/Prog.exe", 0, 0), Fajl("prog/Prog.exe", 0, 0));
-            Assert.Equal(Fajl("updates/Prog/1.0.0.2/files/sub/a.txt", 0, 0), Fajl("prog/sub/a.txt", 0, 0));
+            Assert.Equal(Olvas("updates/Prog/1.0.0.2/files/Prog.exe"), Olvas("prog/Prog.exe"));
+            Assert.Equal(Olvas("updates/Prog/1.0.0.2/files/sub/a.txt"), Olvas("prog/sub/a.txt"));
         }
 
         [Fact]
