@@ -16,9 +16,10 @@ if [ -n "$missing" ]; then
 fi
 
 # The CUPS PDF printer: every print lands as a PDF in $HOME/PDF.
-if ! lpstat -r >/dev/null 2>&1; then
+running() { lpstat -r 2>/dev/null | grep -q "scheduler is running"; }
+if ! running; then
   /usr/sbin/cupsd -f > /tmp/cupsd.log 2>&1 &
-  for i in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
+  for i in $(seq 50); do running && break; sleep 0.2; done
 fi
 if ! lpstat -p PDF >/dev/null 2>&1; then
   lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d PDF
