@@ -125,22 +125,30 @@ namespace GARRETRA.Scanner
             ListViewItem row = listViewTasks.Items.Add(Task.FileName);
             row.SubItems.Add(Task.StatusName);
 
-            EventHandler changed = delegate (object sender, EventArgs e)
-            {
-                // Read on the task's thread, so the row shows the status that raised the event.
-                string statusName = Task.StatusName;
-                bool ended = Task is UploadTask
-                    ? ((UploadTask)Task).Status == UploadTaskStatuses.Completed || ((UploadTask)Task).Status == UploadTaskStatuses.Error
-                    : ((SplitTaskBase)Task).Status == CustomSplitTaskStatuses.Error;
-                BeginInvoke(new Action(delegate { TaskChanged(Task, row, statusName, ended); }));
-            };
-            Task.StatusChanged += changed;
+            Task.StatusChanged += TaskWatcher(Task, row, true);
             if (Task is UploadTask)
             {
-                ((UploadTask)Task).UploadPercentageChanged += changed;
+                ((UploadTask)Task).UploadPercentageChanged += TaskWatcher(Task, row, false);
             }
 
             new Thread(Task.Start) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Passes a change of the task to the UI thread. Only a status change can end the task: a
+        /// late percentage event may still come after the upload has completed.
+        /// </summary>
+        private EventHandler TaskWatcher(ITask Task, ListViewItem Row, bool StatusEvent)
+        {
+            return delegate (object sender, EventArgs e)
+            {
+                // Read on the task's thread, so the row shows the status that raised the event.
+                string statusName = Task.StatusName;
+                bool ended = StatusEvent && (Task is UploadTask
+                    ? ((UploadTask)Task).Status == UploadTaskStatuses.Completed || ((UploadTask)Task).Status == UploadTaskStatuses.Error
+                    : ((SplitTaskBase)Task).Status == CustomSplitTaskStatuses.Error);
+                BeginInvoke(new Action(delegate { TaskChanged(Task, Row, statusName, ended); }));
+            };
         }
 
         /// <summary>
