@@ -9,7 +9,7 @@ ROOT=$(pwd)
 export MONO_IOMAP=all
 
 # Debian packages the build, the programs and the tests need, installed when missing.
-PACKAGES="mono-complete libgdiplus xvfb xauth poppler-utils libtiff-tools cups printer-driver-cups-pdf fonts-crosextra-carlito fonts-dejavu-core curl"
+PACKAGES="mono-complete libgdiplus xvfb xauth poppler-utils libtiff-tools cups printer-driver-cups-pdf fonts-crosextra-carlito fonts-dejavu-core"
 missing=$(for p in $PACKAGES; do dpkg -s "$p" >/dev/null 2>&1 || echo "$p"; done)
 if [ -n "$missing" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null
