@@ -16,7 +16,7 @@ namespace GARRETRA.Scanner.Tests
             File.WriteAllText(file, "%PDF-1.4");
             UploadTask task = new UploadTask(file, Server.Root);
             task.Start();
-            DocumentServer.WaitUntil(() => task.Status == UploadTaskStatuses.Completed || task.Status == UploadTaskStatuses.Error);
+            DocumentServer.WaitUntil(() => task.Status == UploadTaskStatuses.Error || File.Exists(task.ArchiveFilePath));
             return task;
         }
 
@@ -27,6 +27,7 @@ namespace GARRETRA.Scanner.Tests
             {
                 server.UseAsWorkingDirectory(true, server.Url);
                 UploadTask task = Upload(server, "ZZ9~1.pdf");
+                DocumentServer.WaitUntil(() => File.Exists(task.ArchiveFilePath));
 
                 Assert.Equal(UploadTaskStatuses.Error, task.Status);
                 Assert.True(File.Exists(task.ArchiveFilePath));
@@ -40,12 +41,7 @@ namespace GARRETRA.Scanner.Tests
             using (DocumentServer server = new DocumentServer(Data))
             {
                 server.UseAsWorkingDirectory(false, server.Url);
-                string file = Path.Combine(server.Root, "upload", "AB12~345.pdf");
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                File.WriteAllText(file, "%PDF-1.4");
-                UploadTask task = new UploadTask(file, server.Root);
-                task.Start();
-                DocumentServer.WaitUntil(() => File.Exists(task.ArchiveFilePath));
+                UploadTask task = Upload(server, "AB12~345.pdf");
 
                 Assert.Null(task.Error);
                 Assert.True(File.Exists(task.ArchiveFilePath));
