@@ -25,7 +25,8 @@ namespace GARRETRA.Scanner
         private GeneralSettings.GeneralSettingsItem settings;
         private List<Log.LogItem> log;
         /// <summary>
-        /// Every file is taken once per run of the program.
+        /// A file is taken once while it stays where it is; once it is gone, a new file under
+        /// its name is taken again.
         /// </summary>
         private HashSet<string> takenFiles = new HashSet<string>();
         private DateTime nextUpdate = DateTime.MinValue;
@@ -99,6 +100,7 @@ namespace GARRETRA.Scanner
         private void timerUpload_Tick(object sender, EventArgs e)
         {
             string root = settings.UploadPath;
+            takenFiles.RemoveWhere(delegate (string f) { return !File.Exists(f); });
             TakeFiles(root, "*.pdf", delegate (string f) { return new SplitTask(f, root); });
             TakeFiles(Path.Combine(root, "large"), "*.pdf", delegate (string f) { return new LargeSplitTask(f, root); });
             TakeFiles(Path.Combine(root, "upload"), "*", delegate (string f) { return new UploadTask(f, root); });

@@ -32,13 +32,16 @@ namespace GARRETRA.Scanner.Tests
                     ListView log = (ListView)form.Controls.Find("listViewLog", true).Single();
                     ListView errors = (ListView)form.Controls.Find("listViewErrorFiles", true).Single();
                     DocumentServer.WaitUntil(() => log.Items.Count == 2 && errors.Items.Count == 1);
+                    // The same code scanned again under the same name is split and uploaded anew.
+                    SplitTests.MakePdf(folder, "scan.pdf", "AB12/345", null, null);
+                    DocumentServer.WaitUntil(() => log.Items.Count == 3);
 
-                    Assert.Equal(2, SplitTests.Pages(Path.Combine(server.Storage, "DB1", "Iktato", "17", "AB12~345.pdf")));
+                    Assert.Equal(3, SplitTests.Pages(Path.Combine(server.Storage, "DB1", "Iktato", "17", "AB12~345.pdf")));
                     Assert.Equal("Számla", File.ReadAllText(Path.Combine(server.Storage, "DB1", "Iktato", "18", "X-1-2~3.pdf.description.txt")));
                     Assert.True(File.Exists(Path.Combine(uploaded, "AB12~345.pdf")) && File.Exists(Path.Combine(uploaded, "X-1-2~3.pdf")));
-                    Assert.Equal(new[] { "Befejezve", "Befejezve" }, Log.LoadLog().Select(i => i.Status));
+                    Assert.Equal(new[] { "Befejezve", "Befejezve", "Befejezve" }, Log.LoadLog().Select(i => i.Status));
                     Assert.Equal("Befejezve", log.Items[1].SubItems[3].Text);
-                    Assert.Equal(4, ((ListView)form.Controls.Find("listViewTasks", true).Single()).Items.Count);
+                    Assert.Equal(6, ((ListView)form.Controls.Find("listViewTasks", true).Single()).Items.Count);
                     Assert.Equal(Path.Combine(folder, "broken.pdf"), errors.Items[0].Text);
                 }
             }
