@@ -1,7 +1,9 @@
+using GARRETRA.Scanner.Forms;
 using GARRETRA.Scanner.Utils;
 using GARRETRA.Scanner.Utils.Printers;
 using GARRETRA.Scanner.Utils.Settings;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -80,6 +82,95 @@ namespace GARRETRA.Scanner.Tests
             string message;
             Assert.False(PrinterProvider.PrintLabel("Nincs ilyen nyomtató", "Budapest", out message));
             Assert.NotEmpty(message);
+        }
+
+        [Fact]
+        public void SettingsDialogShowsTheSavedSettingsPrintsTheTestPageAndSavesOnOk()
+        {
+            Directory.SetCurrentDirectory(SplitTests.TempRoot());
+            GeneralSettings.SaveSettings(new GeneralSettings.GeneralSettingsItem { EnablePrint = true, PrinterName = "PDF", BarcodeType = PrinterProvider.BarcodeTypes.Image, BarcodeKind = PrinterProvider.BarcodeKinds.Code128, Stamper = true, UserCode = true, Deadline = true, EnableUpdate = true, UpdateDays = 3 });
+            string output = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            Directory.CreateDirectory(output);
+            string[] before = Directory.GetFiles(output);
+
+            using (GeneralSettingsForm form = new GeneralSettingsForm())
+            {
+                form.Show();
+                Assert.Equal(new object[] { "PDF", 1, "3", false }, new object[] { Find<ComboBox>(form, "comboBoxPrinter").SelectedItem,
+                    Find<ComboBox>(form, "comboBoxBarcodeType").SelectedIndex, Find<TextBox>(form, "textBoxUpdateDays").Text, Find<Panel>(form, "panelUpload").Enabled });
+
+                Find<Button>(form, "buttonPrintTestPage").PerformClick();
+                DocumentServer.WaitUntil(() => Directory.GetFiles(output).Except(before).Count() == 1 && Run("lpstat", "-o") == "");
+
+                Find<CheckBox>(form, "checkBoxEnableUpload").Checked = true;
+                Find<Control>(form, "labelUploadPath").Text = "/tmp/be";
+                Find<Button>(form, "buttonOK").PerformClick();
+            }
+            string text = Run("pdftotext", "\"" + Directory.GetFiles(output).Except(before).Single() + "\" -");
+            string today = DateTime.Now.ToString("yyyy-MM-dd");
+            GeneralSettings.GeneralSettingsItem saved = GeneralSettings.LoadSettings();
+
+            Assert.Contains("TESZTOLDAL", text.Replace(" ", ""));
+            Assert.Contains(today + " T HI: " + today, text);
+            Assert.Equal(new object[] { true, "/tmp/be", "PDF", PrinterProvider.BarcodeKinds.Code128, 3 }, new object[] { saved.EnableUpload, saved.UploadPath, saved.PrinterName, saved.BarcodeKind, saved.UpdateDays });
+        }
+
+        [Fact]
+        public void ConnectionEditorShowsTheSavedConnectionsAndSavesAnAddedRow()
+        {
+            Directory.SetCurrentDirectory(SplitTests.TempRoot());
+            ConnectionSettings.SaveSettings(new List<ConnectionSettings.ConnectionItem> { new ConnectionSettings.ConnectionItem { Id = 1, BarcodeURL = "http://b", UploadURL = "http://u", LoginName = "kj", Password = "titok" } });
+
+            using (ConnectionSettingsForm form = new ConnectionSettingsForm())
+            {
+                form.Show();
+                DataGridView grid = Find<DataGridView>(form, "dataGridViewConnections");
+                Assert.Equal("http://u", grid.Rows[0].Cells[2].Value);
+                grid.Rows.Add(2, "http://b2", "http://u2", "nj", "jelszo");
+                Find<Button>(form, "buttonOK").PerformClick();
+            }
+
+            Assert.Equal(new[] { "1 http://b http://u kj titok", "2 http://b2 http://u2 nj jelszo" },
+                ConnectionSettings.LoadSettings().Select(c => string.Join(" ", c.Id, c.BarcodeURL, c.UploadURL, c.LoginName, c.Password)));
+        }
+
+        [Fact]
+        public void UpdateSearchStartsTheWizardForTheScanner()
+        {
+            string root = SplitTests.TempRoot();
+            Directory.SetCurrentDirectory(root);
+            GeneralSettings.SaveSettings(new GeneralSettings.GeneralSettingsItem { EnableUpdate = true, UpdateDays = 1 });
+            string scanner = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GARRETRAScanner.exe");
+            Process wizard = null;
+
+            // The scanner as a user starts it; the wizard lies beside its exe.
+            using (Process program = Process.Start(new ProcessStartInfo("mono", "\"" + scanner + "\"") { UseShellExecute = false, WorkingDirectory = root }))
+            {
+                DocumentServer.WaitUntil(() => (wizard = Process.GetProcesses().FirstOrDefault(p => CommandLine(p).Contains("UpdateServiceClient.exe"))) != null);
+                program.Kill();
+            }
+            string commandLine = CommandLine(wizard);
+            Process.GetProcessById(wizard.Id).Kill();
+
+            Assert.EndsWith(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateServiceClient.exe") +
+                " /fullname=jalriVo Scanner /name=GARRETRAScanner /path=" + scanner + " /skipfirstpage ", commandLine);
+        }
+
+        private static string CommandLine(Process Process)
+        {
+            try
+            {
+                return File.ReadAllText("/proc/" + Process.Id + "/cmdline").Replace('\0', ' ');
+            }
+            catch (IOException)
+            {
+                return "";
+            }
+        }
+
+        private static T Find<T>(Form Form, string Name) where T : Control
+        {
+            return (T)Form.Controls.Find(Name, true).Single();
         }
 
         private static string Run(string Program, string Arguments)

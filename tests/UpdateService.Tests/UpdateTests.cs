@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.ServiceModel;
@@ -63,6 +64,22 @@ namespace UpdateService.Tests
             Assert.Equal(regi, File.ReadAllBytes(Path.Combine(v, "backup", "Prog.exe")));
             Assert.Equal(Olvas("updates/Prog/1.0.0.2/files/Prog.exe"), Olvas("prog/Prog.exe"));
             Assert.Equal(Olvas("updates/Prog/1.0.0.2/files/sub/a.txt"), Olvas("prog/sub/a.txt"));
+        }
+
+        [Fact(Timeout = 30000)]
+        public async Task ListsARunningProgramThatTheUpdateReplaces()
+        {
+            Fajl("updates/Prog/1.0.0.2/files/sleep", 1, 5);
+            var t = new FrissitesTelepites { ProgramNev = "Prog", AktualisVerzio = new VerzioSzam("1.0.0.1"), TeljesExeEleresiUt = Path.Combine(dir, "prog", "Prog.exe") };
+            await Task.Run(() => t.FrissitesekLetoltese());
+
+            using (Process sleep = Process.Start("sleep", "60"))
+            {
+                Assert.Equal(new[] { "sleep" }, t.BezarandoFutoProgramok(new List<string>()));
+                sleep.Kill();
+                sleep.WaitForExit();
+            }
+            Assert.Empty(t.BezarandoFutoProgramok(new List<string>()));
         }
 
         [Fact]
