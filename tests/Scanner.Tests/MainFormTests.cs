@@ -149,6 +149,7 @@ namespace GARRETRA.Scanner.Tests
                 DocumentServer.WaitUntil(() => (wizard = Process.GetProcesses().FirstOrDefault(p => CommandLine(p).Contains("UpdateServiceClient.exe"))) != null);
                 program.Kill();
             }
+            Assert.NotNull(wizard);
             string commandLine = CommandLine(wizard);
             Process.GetProcessById(wizard.Id).Kill();
 
