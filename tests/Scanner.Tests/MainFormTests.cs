@@ -31,8 +31,8 @@ namespace GARRETRA.Scanner.Tests
                     SplitTests.MakePdf(folder, "scan.pdf", "AB12/345", null, "X-1-2/3");
                     File.WriteAllText(Path.Combine(folder, "broken.pdf"), "no pdf");
                     string uploaded = Path.Combine(folder, "uploaded", DateTime.Now.ToString("yyyy-MM-dd"));
-                    ListView log = (ListView)form.Controls.Find("listViewLog", true).Single();
-                    ListView errors = (ListView)form.Controls.Find("listViewErrorFiles", true).Single();
+                    ListView log = Find<ListView>(form, "listViewLog");
+                    ListView errors = Find<ListView>(form, "listViewErrorFiles");
                     DocumentServer.WaitUntil(() => log.Items.Count == 2 && errors.Items.Count == 1);
                     // The same code scanned again under the same name is split and uploaded anew.
                     SplitTests.MakePdf(folder, "scan.pdf", "AB12/345", null, null);
@@ -43,7 +43,7 @@ namespace GARRETRA.Scanner.Tests
                     Assert.True(File.Exists(Path.Combine(uploaded, "AB12~345.pdf")) && File.Exists(Path.Combine(uploaded, "X-1-2~3.pdf")));
                     Assert.Equal(new[] { "Befejezve", "Befejezve", "Befejezve" }, Log.LoadLog().Select(i => i.Status));
                     Assert.Equal("Befejezve", log.Items[1].SubItems[3].Text);
-                    Assert.Equal(6, ((ListView)form.Controls.Find("listViewTasks", true).Single()).Items.Count);
+                    Assert.Equal(6, Find<ListView>(form, "listViewTasks").Items.Count);
                     Assert.Equal(Path.Combine(folder, "broken.pdf"), errors.Items[0].Text);
                 }
             }
