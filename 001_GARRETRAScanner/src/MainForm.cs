@@ -144,7 +144,7 @@ namespace GARRETRA.Scanner
         {
             return delegate (object sender, EventArgs e)
             {
-                // Read on the task's thread, so the row shows the status that raised the event.
+                // Read on the task's thread, so the log keeps the status that ended the task.
                 string statusName = Task.StatusName;
                 bool ended = StatusEvent && (Task is UploadTask
                     ? ((UploadTask)Task).Status == UploadTaskStatuses.Completed || ((UploadTask)Task).Status == UploadTaskStatuses.Error
@@ -154,11 +154,12 @@ namespace GARRETRA.Scanner
         }
 
         /// <summary>
+        /// The row shows the task's status as it is now, so the last update shows the final status.
         /// An upload that ends goes into the log; a split that ends in error lists its file.
         /// </summary>
         private void TaskChanged(ITask Task, ListViewItem Row, string StatusName, bool Ended)
         {
-            Row.SubItems[1].Text = StatusName;
+            Row.SubItems[1].Text = Task.StatusName;
 
             if (Ended && Task is UploadTask)
             {

@@ -1,8 +1,10 @@
 using GARRETRA.Scanner.Utils;
 using GARRETRA.Scanner.Utils.Printers;
 using GARRETRA.Scanner.Utils.Settings;
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
 using Xunit;
 
 namespace GARRETRA.Scanner.Tests
@@ -28,7 +30,7 @@ namespace GARRETRA.Scanner.Tests
             Assert.Equal("AB12~345.pdf Befejezve 2026-12-14 10:00:00 /tmp/uploaded/AB12~345.pdf", string.Join(" ", item.FileName, item.Status, item.Date, item.ArchiveFilePath));
         }
 
-        [Fact]
+        [NotOnMonoX64Fact]
         public void LogExportReportsThatExcelCantRun()
         {
             string error = null;
@@ -38,6 +40,21 @@ namespace GARRETRA.Scanner.Tests
             log.Export(new List<Log.LogItem> { new Log.LogItem() });
 
             Assert.False(string.IsNullOrEmpty(error));
+        }
+    }
+
+    /// <summary>
+    /// A test skipped under Mono on x86-64, where Mono 6.8 aborts the process instead of throwing
+    /// when a COM object can't be made.
+    /// </summary>
+    public class NotOnMonoX64FactAttribute : FactAttribute
+    {
+        public NotOnMonoX64FactAttribute()
+        {
+            if (Type.GetType("Mono.Runtime") != null && RuntimeInformation.ProcessArchitecture == Architecture.X64)
+            {
+                Skip = "Mono 6.8 on x86-64 aborts the process instead of throwing when the Excel COM object can't be made";
+            }
         }
     }
 }
