@@ -66,7 +66,7 @@ namespace GARRETRA.Scanner.Barcode
             this.DrawFooterTextPart((Stamper ? StamperValue : "") + (Stamper && UserCode ? " " : "")
                 + (UserCode ? UserCodeValue : "") + ((Stamper || UserCode) && Deadline ? " " : "")
                 + (Deadline && DeadlineValue != "" ? "HI: " + DeadlineValue : ""));
-            
+            this.canvas.Dispose();
 
             return barcode;
         }
@@ -210,25 +210,27 @@ namespace GARRETRA.Scanner.Barcode
 
         /// <summary>
         /// Characters whose uppercase form has no pattern are dropped from the bars. The check
-        /// pattern is still computed from the full text as given.
+        /// pattern is computed from the same characters as the bars.
         /// </summary>
         private string NormalizeBarcodeText(string BarcodeText)
         {
             // The start pattern comes first. DrawTextPart relies on it being 11 modules when it
             // places the first readable character.
             string normalizedText = this.GetStartCode();
+            string encodedText = "";
 
             for (int i = 0; i < BarcodeText.Length; i++)
             {
                 if (this.codePage.ContainsKey(BarcodeText[i].ToString().ToUpper()))
                 {
                     normalizedText = normalizedText + this.codePage[BarcodeText[i].ToString().ToUpper()];
+                    encodedText = encodedText + BarcodeText[i].ToString().ToUpper();
                 }
             }
 
-            // With empty text, GetChecksumString adds nothing, so the bars are just the start and
-            // stop patterns.
-            normalizedText = normalizedText + this.GetChecksumString(BarcodeText) + this.GetStopCode();
+            // With no encoded character, GetChecksumString adds nothing, so the bars are just the
+            // start and stop patterns.
+            normalizedText = normalizedText + this.GetChecksumString(encodedText) + this.GetStopCode();
 
             return normalizedText;
         }
@@ -258,7 +260,7 @@ namespace GARRETRA.Scanner.Barcode
 
         /// <summary>
         /// Prints each accepted character under its own 11-module pattern, so the text lines up
-        /// with the bars. "$" and "*" take no printed position.
+        /// with the bars. "$" and "*" are not printed, but their bars still move the position.
         /// </summary>
         private void DrawTextPart(string BarcodeText)
         {
@@ -292,33 +294,39 @@ namespace GARRETRA.Scanner.Barcode
                 }
             }
             
-            // A "$" or "*" after the first printed character does not advance the position. Any
-            // printed character that follows it moves left under the bars of that skipped
-            // character.
-            for (int i = 0; i < newBarcodeText.Length; i++)
+            // A "$" or "*" after the first printed character is skipped in the text but still
+            // advances the position by its bars.
+            for (int i = index; i < newBarcodeText.Length; i++)
             {
                 if (newBarcodeText[i].ToString() != "$" && newBarcodeText[i].ToString() != "*")
                 {
-                    // A new Font is created for each character drawn.
-                    this.canvas.DrawString(newBarcodeText[i].ToString()
-                        , new Font(new FontFamily("Calibri"), 10, FontStyle.Regular)
-                        , System.Drawing.Brushes.Black
-                        , new PointF(startOffset, Code128Barcode.TEXT_TOP));
-
-                    for (int j = 0; j < this.codePage[newBarcodeText[i].ToString()].Length; j++)
+                    using (FontFamily family = new FontFamily("Calibri"))
+                    using (Font font = new Font(family, 10, FontStyle.Regular))
                     {
-                        startOffset = startOffset + this.widthValues[this.codePage[newBarcodeText[i].ToString()][j].ToString()];
+                        this.canvas.DrawString(newBarcodeText[i].ToString()
+                            , font
+                            , System.Drawing.Brushes.Black
+                            , new PointF(startOffset, Code128Barcode.TEXT_TOP));
                     }
+                }
+
+                for (int j = 0; j < this.codePage[newBarcodeText[i].ToString()].Length; j++)
+                {
+                    startOffset = startOffset + this.widthValues[this.codePage[newBarcodeText[i].ToString()][j].ToString()];
                 }
             }
         }
         
         private void DrawFooterTextPart(string Text)
         {
-            this.canvas.DrawString(Text
-                    , new Font(new FontFamily("Calibri"), 10, FontStyle.Regular)
-                    , System.Drawing.Brushes.Black
-                    , new PointF(Code128Barcode.FOOTER_LEFT, Code128Barcode.FOOTER_TOP));
+            using (FontFamily family = new FontFamily("Calibri"))
+            using (Font font = new Font(family, 10, FontStyle.Regular))
+            {
+                this.canvas.DrawString(Text
+                        , font
+                        , System.Drawing.Brushes.Black
+                        , new PointF(Code128Barcode.FOOTER_LEFT, Code128Barcode.FOOTER_TOP));
+            }
         }
 
         /// <summary>
@@ -351,7 +359,7 @@ namespace GARRETRA.Scanner.Barcode
         }
 
         /// <summary>
-        /// Sums the ASCII bytes of the raw text, starting from 104 and weighting each byte by its
+        /// Sums the ASCII bytes of the encoded text, starting from 104 and weighting each byte by its
         /// 1-based position, then takes the sum modulo 103. For example, "A" gives 104 + 1×(65−32)
         /// = 137, and 137 mod 103 = 34.
         /// </summary>
@@ -359,8 +367,7 @@ namespace GARRETRA.Scanner.Barcode
         {
             if (BarcodeText != "")
             {
-                // ASCII encoding turns each character outside ASCII into a single "?" byte, so
-                // every character still counts in the sum.
+                // The encoded text holds only code page characters, each one ASCII byte.
                 byte[] buffer = System.Text.Encoding.ASCII.GetBytes(BarcodeText);
 
                 int checkSum = 104;

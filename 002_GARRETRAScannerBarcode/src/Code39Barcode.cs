@@ -59,6 +59,7 @@ namespace GARRETRA.Scanner.Barcode
             this.DrawFooterTextPart((Stamper ? StamperValue : "") + (Stamper && UserCode ? " " : "")
                  + (UserCode ? UserCodeValue : "") + ((Stamper || UserCode) && Deadline ? " " : "")
                  + (Deadline && DeadlineValue != "" ? "HI: " + DeadlineValue : ""));
+            this.canvas.Dispose();
 
             return barcode;
         }
@@ -203,7 +204,7 @@ namespace GARRETRA.Scanner.Barcode
 
         /// <summary>
         /// Places each printed character at the start of its own 16-pixel pattern. "*" and "$" are
-        /// encoded in the bars but never printed.
+        /// encoded in the bars but never printed; their patterns still move the position.
         /// </summary>
         private void DrawTextPart(string BarcodeText)
         {
@@ -234,21 +235,25 @@ namespace GARRETRA.Scanner.Barcode
                     startOffset = startOffset + this.widthValues[this.codePage[newBarcodeText[i].ToString()][j].ToString()];
                 }
             }
-            // A skipped "*" or "$" after the first printed character does not advance the
-            // position, so any following text moves left of its bars.
-            for(int i = 0; i < newBarcodeText.Length; i++)
+            // A skipped "*" or "$" after the first printed character still advances the position,
+            // so the following text stays under its bars.
+            for(int i = index; i < newBarcodeText.Length; i++)
             {
                 if (newBarcodeText[i].ToString() != "*" && newBarcodeText[i].ToString() != "$")
                 {
-                    this.canvas.DrawString(newBarcodeText[i].ToString()
-                        , new Font(new FontFamily("Calibri"), 10, FontStyle.Regular)
-                        , System.Drawing.Brushes.Black
-                        , new PointF(startOffset, Code39Barcode.TEXT_TOP));
-
-                    for (int j = 0; j < this.codePage[newBarcodeText[i].ToString()].Length; j++)
+                    using (FontFamily family = new FontFamily("Calibri"))
+                    using (Font font = new Font(family, 10, FontStyle.Regular))
                     {
-                        startOffset = startOffset + this.widthValues[this.codePage[newBarcodeText[i].ToString()][j].ToString()];
+                        this.canvas.DrawString(newBarcodeText[i].ToString()
+                            , font
+                            , System.Drawing.Brushes.Black
+                            , new PointF(startOffset, Code39Barcode.TEXT_TOP));
                     }
+                }
+
+                for (int j = 0; j < this.codePage[newBarcodeText[i].ToString()].Length; j++)
+                {
+                    startOffset = startOffset + this.widthValues[this.codePage[newBarcodeText[i].ToString()][j].ToString()];
                 }
             }
             
@@ -256,10 +261,14 @@ namespace GARRETRA.Scanner.Barcode
 
         private void DrawFooterTextPart(string Text)
         {
-            this.canvas.DrawString(Text
-                    , new Font(new FontFamily("Calibri"), 10, FontStyle.Regular)
-                    , System.Drawing.Brushes.Black
-                    , new PointF(Code39Barcode.FOOTER_LEFT, Code39Barcode.FOOTER_TOP));
+            using (FontFamily family = new FontFamily("Calibri"))
+            using (Font font = new Font(family, 10, FontStyle.Regular))
+            {
+                this.canvas.DrawString(Text
+                        , font
+                        , System.Drawing.Brushes.Black
+                        , new PointF(Code39Barcode.FOOTER_LEFT, Code39Barcode.FOOTER_TOP));
+            }
         }
 
         /// <summary>

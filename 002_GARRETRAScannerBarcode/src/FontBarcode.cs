@@ -38,6 +38,7 @@ namespace GARRETRA.Scanner.Barcode
             this.DrawFooterTextPart((Stamper ? StamperValue : "") + (Stamper && UserCode ? " " : "")
                 + (UserCode ? UserCodeValue : "") + ((Stamper || UserCode) && Deadline ? " " : "")
                 + (Deadline && DeadlineValue != "" ? "HI: " + DeadlineValue : ""));
+            this.canvas.Dispose();
 
             return barcode;
         }
@@ -59,20 +60,28 @@ namespace GARRETRA.Scanner.Barcode
         private void DrawBarcodePart(string CodeText)
         {
             // If the font is not installed, GDI+ falls back to another family and plain text is
-            // drawn instead of bars. A new Font and SolidBrush are created on each call.
-            this.canvas.DrawString(
-                 CodeText,
-                 new Font("IDAutomationHC39M", 9),
-                 new SolidBrush(System.Drawing.Color.Black),
-                 new Point(FontBarcode.LOCATION_LEFT, FontBarcode.LOCATION_TOP));
+            // drawn instead of bars. A new Font and SolidBrush are made and released on each call.
+            using (Font font = new Font("IDAutomationHC39M", 9))
+            using (SolidBrush brush = new SolidBrush(System.Drawing.Color.Black))
+            {
+                this.canvas.DrawString(
+                     CodeText,
+                     font,
+                     brush,
+                     new Point(FontBarcode.LOCATION_LEFT, FontBarcode.LOCATION_TOP));
+            }
         }
 
         private void DrawFooterTextPart(string Text)
         {
-            this.canvas.DrawString(Text
-                    , new Font(new FontFamily("Calibri"), 10, FontStyle.Regular)
-                    , System.Drawing.Brushes.Black
-                    , new PointF(FontBarcode.FOOTER_LEFT, FontBarcode.FOOTER_TOP));
+            using (FontFamily family = new FontFamily("Calibri"))
+            using (Font font = new Font(family, 10, FontStyle.Regular))
+            {
+                this.canvas.DrawString(Text
+                        , font
+                        , System.Drawing.Brushes.Black
+                        , new PointF(FontBarcode.FOOTER_LEFT, FontBarcode.FOOTER_TOP));
+            }
         }
     }
 }

@@ -218,8 +218,7 @@ namespace GARRETRA.Scanner.CustomSplit
         {
             // Returns every valid "$"-prefixed barcode on the given TIF page, with the prefix
             // stripped and the codes joined with "$". E.g. "$A/1" and "$B/2" give "A/1$B/2". No
-            // hit, no valid code or any exception gives "", which later counts as a page without a
-            // barcode.
+            // hit or no valid code gives "", which later counts as a page without a barcode.
             try
             {
                 BarcodeReader br = new BarcodeReader();
@@ -352,6 +351,8 @@ namespace GARRETRA.Scanner.CustomSplit
             }
             catch
             {
+                // A failed read is no page without a code: the split stops with its message.
+                throw;
             }
 
             return "";
@@ -377,8 +378,8 @@ namespace GARRETRA.Scanner.CustomSplit
         {
             // Saves each run of consecutive pages with equal barcode strings as one PDF. E.g. the
             // map "A","A","B" saves pages 1-2 as A.pdf and page 3 as B.pdf. An empty map saves
-            // nothing. Save errors are swallowed in SaveToPDF, so the method returns true whenever
-            // it completes.
+            // nothing. A save error is thrown on from SaveToPDF, so true means every run was
+            // saved.
             NormalizeBarcodeMapping();
 
             string actualBarcode = "";
@@ -458,16 +459,16 @@ namespace GARRETRA.Scanner.CustomSplit
         {
             // Copies pages FirstPage to LastPage (1-based, inclusive) of the source PDF into a new
             // document. An empty barcode names the file "error_cspl" plus a 14-digit
-            // yyyyMMddHHmmss timestamp; otherwise the cleaned barcode is the name. Any exception
-            // is swallowed, and then no file is written.
+            // yyyyMMddHHmmss timestamp; otherwise the cleaned barcode is the name. An exception
+            // goes on to the caller, and both documents are released either way.
+            GdPicture9.GdPicturePDF gdPicturePDFOriginal = new GdPicturePDF();
+            GdPicture9.GdPicturePDF gdPicturePDFClone = new GdPicturePDF();
             try
             {
                 //
                 // Ha a barcode nem létezik akkor Error_cspl eventtel hozunk létre fájlt
                 string DestinationPdfFileName = (Barcode != "" ? ReplaceSpecialCharacters(Barcode) : "error_cspl" + DateTime.Now.ToString("yyyyMMddHHmmss")) + ".pdf";
 
-                GdPicture9.GdPicturePDF gdPicturePDFOriginal = new GdPicturePDF();
-                GdPicture9.GdPicturePDF gdPicturePDFClone = new GdPicturePDF();
                 gdPicturePDFClone.NewPDF(false);
 
                 //
@@ -495,8 +496,10 @@ namespace GARRETRA.Scanner.CustomSplit
                 gdPicturePDFClone.SaveToFile(DestinationDirectory + @"\" + DestinationPdfFileName);
                 gdPicturePDFClone.CloseDocument();
             }
-            catch
+            finally
             {
+                gdPicturePDFOriginal.Dispose();
+                gdPicturePDFClone.Dispose();
             }
         }
 

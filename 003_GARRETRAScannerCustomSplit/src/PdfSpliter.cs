@@ -84,6 +84,8 @@ namespace GARRETRA.Scanner.CustomSplit
                     return tifFileName;
                 }
             }
+            // Also reached when loading failed, so the document is released on that path too.
+            gdPicturePDF.Dispose();
 
             return "";
         }

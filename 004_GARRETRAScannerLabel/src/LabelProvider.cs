@@ -45,12 +45,13 @@ namespace GARRETRA.Scanner.Label
             // The bitmap is 400 by 100 pixels and starts fully transparent, so only the drawn text
             // is visible; ownership passes to the caller, who must dispose it.
             Bitmap LabelImage = new Bitmap(LABEL_IMAGE_WIDTH, LABEL_IMAGE_HEIGHT);
-            // The Graphics created here is kept in the canvas field and is never disposed; a later
-            // call replaces it.
+            // The Graphics created here is kept in the canvas field and disposed once the text is
+            // drawn; a later call replaces it.
             canvas = Graphics.FromImage(LabelImage);
 
             //put text
             DrawText(LabelText);
+            canvas.Dispose();
 
             // The text is drawn with black at point (0, 10).
             return LabelImage;
@@ -77,10 +78,13 @@ namespace GARRETRA.Scanner.Label
         private void DrawText(string Text)
         {
             // The font size reuses LOCATION_TOP, so changing the text's top offset also changes
-            // its em size; both are 10 here. A new Font is created on every call and is not
-            // disposed.
-            canvas.DrawString(Text, new Font(new FontFamily("Calibri"), LOCATION_TOP, FontStyle.Regular), Brushes.Black,
-                              new PointF(LOCATION_LEFT, LOCATION_TOP));
+            // its em size; both are 10 here. A new Font is created and disposed on every call.
+            using (FontFamily family = new FontFamily("Calibri"))
+            using (Font font = new Font(family, LOCATION_TOP, FontStyle.Regular))
+            {
+                canvas.DrawString(Text, font, Brushes.Black,
+                                  new PointF(LOCATION_LEFT, LOCATION_TOP));
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Data;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 
 namespace UpdateService.Client
 {
@@ -222,7 +223,7 @@ namespace UpdateService.Client
                 FileStream Stream = new FileStream(Mappa + "\\" + FajlAdatok.AktualisNev, Mode, FileAccess.Write);
                 Stream.Write(ByteArray, 0, ByteArray.Length);
                 Stream.Close();
-                FireFileDownloadingPacketReceived(i * BUFFER_SIZE);
+                FireFileDownloadingPacketReceived(i * BUFFER_SIZE + ByteArray.Length);
             }
             FireFileDownloadingFinished();
             FileDownloadClient.Close();
@@ -292,8 +293,14 @@ namespace UpdateService.Client
                         BackupParancs.Parameters.AddWithValue("@BackupFajl", Frissites.BackupMappa + "\\db_backup." + (Frissites.AdatbazisSzerverTipus == AdatbazisSzerverTipusok.MsSql2000 ? "dat" : "bak"));
                         SqlParancs = BackupParancs;
                         SqlParancs.Connection.Open();
-                        SqlParancs.ExecuteNonQuery();
-                        SqlParancs.Connection.Close();
+                        try
+                        {
+                            SqlParancs.ExecuteNonQuery();
+                        }
+                        finally
+                        {
+                            SqlParancs.Connection.Close();
+                        }
                         break;
 
 
@@ -333,9 +340,11 @@ namespace UpdateService.Client
             Anoska.StartInfo = Info;
 
             Anoska.Start();
+            // Read before the wait, so a full error stream can't stop the child.
+            string Hiba = Anoska.StandardError.ReadToEnd();
             Anoska.WaitForExit();
             if (Anoska.ExitCode != 0)
-                throw new Exception(Anoska.StandardError.ReadToEnd());
+                throw new Exception(Hiba);
         }
 
         #endregion
@@ -367,8 +376,10 @@ namespace UpdateService.Client
                 TextReader sr = new StreamReader(MappaletoltesFolder + "\\" + f.AktualisNev);
                 string Sor = "";
                 string olvasottSor = "";
+                // Lines stay lines, so a "--" comment ends with its line.
                 while ((olvasottSor = sr.ReadLine()) != null)
-                    Sor += " " + olvasottSor;
+                    Sor += Environment.NewLine + olvasottSor;
+                sr.Close();
 
                 if (Frissites.AdatbazisSzerverTipus != AdatbazisSzerverTipusok.Semmi)
                 {
@@ -393,8 +404,21 @@ namespace UpdateService.Client
                     }
 
                     SqlParancs.Connection.Open();
-                    SqlParancs.ExecuteNonQuery();
-                    SqlParancs.Connection.Close();
+                    try
+                    {
+                        // A "GO" line ends a batch, and each batch runs as a command of its own.
+                        foreach (string Koteg in Regex.Split(Sor, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+                        {
+                            if (Koteg.Trim() == "")
+                                continue;
+                            SqlParancs.CommandText = Koteg;
+                            SqlParancs.ExecuteNonQuery();
+                        }
+                    }
+                    finally
+                    {
+                        SqlParancs.Connection.Close();
+                    }
                 }
             }
 
@@ -415,6 +439,8 @@ namespace UpdateService.Client
                 Process Anoska = new Process();
                 Anoska.StartInfo = Info;
                 Anoska.Start();
+                // Read before the wait, so a full error stream can't stop the program.
+                Anoska.StandardError.ReadToEnd();
                 Anoska.WaitForExit();
             }
         }

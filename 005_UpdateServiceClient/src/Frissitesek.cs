@@ -43,13 +43,14 @@ namespace UpdateService.Client
                 }
                 else
                 {
-                    FireOnError(new Exception("A klienset a szolgáltatás nem autentikálta."));
+                    throw new Exception("A klienset a szolgáltatás nem autentikálta.");
                 }
                 UpdateClient.Close();
                 FireOnOperationFinished(frissitesekNevei);
             }
             catch (Exception e)
             {
+                UpdateClient.Abort();
                 FireOnError(e);
             }
         }

@@ -249,7 +249,7 @@ namespace UpdateService.Client
             frissitesTelepito.AdatbazisLoginFelhasznaloiNev = adatbazisLoginFelhasznaloiNev;
             frissitesTelepito.AdatbazisLoginJelszo = adatbazisLoginJelszo;
             frissitesTelepito.AdatbazisNev = adatbazisNev;
-            frissitesTelepito.AktualisVerzio = new VerzioSzam(fileinfo.FileVersion);
+            frissitesTelepito.AktualisVerzio = new VerzioSzam(fileinfo.FileVersion ?? "");
             frissitesTelepito.ProgramNev = programNev;
             frissitesTelepito.TeljesExeEleresiUt = teljesExeEleresiUt;
 

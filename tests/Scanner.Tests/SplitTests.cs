@@ -65,7 +65,8 @@ namespace GARRETRA.Scanner.Tests
         public void SplitTaskSplitsAtCodedPagesAndArchivesTheOriginal()
         {
             string root = TempRoot();
-            string pdf = MakePdf(root, "scan.pdf", null, "AB12/345", null, "X-1-2/3", "A/1/2");
+            // The lowercase code is drawn in Code 128, whose check pattern must match its bars.
+            string pdf = MakePdf(root, "scan.pdf", null, "AB12/345", null, "x-1-2/3", "A/1/2");
 
             SplitTask task = new SplitTask(pdf, root);
             task.Start();
@@ -105,6 +106,29 @@ namespace GARRETRA.Scanner.Tests
 
             Assert.Equal(CustomSplitTaskStatuses.Completed, task.Status);
             Assert.Equal(3, Pages(Directory.GetFiles(Path.Combine(root, "upload")).Single(f => f.EndsWith("L1~9.pdf"))));
+
+            // A large file already named as a code is uploaded unchanged.
+            new LargeSplitTask(MakePdf(root, "AB12~345.pdf", (string)null), root).Start();
+            Assert.Equal(1, Pages(Path.Combine(root, "upload", "AB12~345.pdf")));
+        }
+
+        [Fact]
+        public void SplitErrorsEndTheTaskInError()
+        {
+            string root = TempRoot();
+            string pdf = MakePdf(root, "gone.pdf", "AB12/345");
+            SplitTask task = new SplitTask(pdf, root);
+            File.Delete(pdf);
+            Assert.True(System.Threading.Tasks.Task.Run(new Action(task.Start)).Wait(60000));
+            Assert.Equal(CustomSplitTaskStatuses.Error, task.Status);
+
+            // A part that can't be written fails the split.
+            pdf = MakePdf(root, "scan.pdf", "AB12/345");
+            using (new FileStream(Path.Combine(root, "AB12~345.pdf"), FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                string message;
+                Assert.False(new GARRETRA.Scanner.CustomSplit.PdfSpliter(pdf, root).SplitPdf(out message));
+            }
         }
     }
 }

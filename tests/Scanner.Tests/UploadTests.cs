@@ -50,6 +50,21 @@ namespace GARRETRA.Scanner.Tests
         }
 
         [Fact]
+        public void FailedArchiveMoveEndsInErrorAndFreesTheUploadSlot()
+        {
+            using (DocumentServer server = new DocumentServer(Data))
+            {
+                server.UseAsWorkingDirectory(true, server.Url);
+                string blocker = Path.Combine(server.Root, "uploaded");
+                File.WriteAllText(blocker, "");
+                Assert.Equal(UploadTaskStatuses.Error, Upload(server, "AB12~345.pdf").Status);
+
+                File.Delete(blocker);
+                Assert.True(File.Exists(Upload(server, "AB12~345.pdf").ArchiveFilePath));
+            }
+        }
+
+        [Fact]
         public void ServerDownEndsInErrorAndTheFileStays()
         {
             using (DocumentServer server = new DocumentServer(Data))

@@ -55,12 +55,16 @@ namespace UpdateService.Tests
             t.OnFileDownloadingFinished += (s, e) => letoltve++;
             t.OnFinished += (s, e) => kesz = true;
             byte[] regi = Olvas("prog/Prog.exe");
+            // Run after the update, it writes more to its error stream than a pipe holds.
+            Directory.CreateDirectory(Path.Combine(dir, "updates/Prog/1.0.0.2/run"));
+            new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(dir, "updates/Prog/1.0.0.2/run/zaj.exe") },
+                "class Z { static void Main() { System.Console.Error.Write(new string('x', 200000)); } }");
             await Task.Run(() => { t.FrissitesekLetoltese(); t.FrissitesekTelepitese(); });
 
             string v = Path.Combine(dir, "prog", "updates", "V1.0.0.2");
             Assert.True(kesz);
-            Assert.Equal(new[] { 3, 3 }, new[] { fajlok, letoltve });
-            Assert.Equal(3, Directory.GetFiles(v).Length);
+            Assert.Equal(new[] { 4, 4 }, new[] { fajlok, letoltve });
+            Assert.Equal(4, Directory.GetFiles(v).Length);
             Assert.Equal(regi, File.ReadAllBytes(Path.Combine(v, "backup", "Prog.exe")));
             Assert.Equal(Olvas("updates/Prog/1.0.0.2/files/Prog.exe"), Olvas("prog/Prog.exe"));
             Assert.Equal(Olvas("updates/Prog/1.0.0.2/files/sub/a.txt"), Olvas("prog/sub/a.txt"));

@@ -64,15 +64,14 @@ namespace GARRETRA.Scanner.Forms
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            if (CheckDatas())
+            if (CheckDatas() && SaveSettings())
             {
-                SaveSettings();
                 this.DialogResult = DialogResult.OK;
             }
             else
             {
-                // None keeps the dialog open so the user can correct the input. buttonOK sets no
-                // DialogResult of its own.
+                // None keeps the dialog open so the user can correct the input or save again.
+                // buttonOK sets no DialogResult of its own.
                 this.DialogResult = DialogResult.None;
             }
         }
@@ -178,7 +177,7 @@ namespace GARRETRA.Scanner.Forms
             }
         }
 
-        private void SaveSettings()
+        private bool SaveSettings()
         {
             try
             {
@@ -233,10 +232,12 @@ namespace GARRETRA.Scanner.Forms
                 }
 
                 Utils.Settings.GeneralSettings.SaveSettings(SettingItem);
+                return true;
             }
             catch
             {
                 MessageBox.Show("A beállítások mentése során hiba történt!", "Mentés", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 

@@ -71,6 +71,17 @@ namespace GARRETRA.Scanner.Tasks
                         Error = new Exception(string.Format("Darabolás sikertelen ({0})", ErrorMessage ?? ""));
                     }
                 }
+                else
+                {
+                    // A file already named as a code goes to upload\ unchanged, through the temp
+                    // folder.
+                    if (System.IO.File.Exists(Path.Combine(tempPath, File.Name)))
+                    {
+                        System.IO.File.Delete(Path.Combine(tempPath, File.Name));
+                    }
+
+                    File.MoveTo(Path.Combine(tempPath, File.Name));
+                }
 
                 if (Error == null)
                 {

@@ -18,8 +18,8 @@ namespace GARRETRA.Scanner.Tasks
 
         /// <summary>
         /// The file counts as locked while an exclusive read/write open fails with IOException, for
-        /// example while the file is still being written. Other exceptions, such as
-        /// UnauthorizedAccessException, propagate.
+        /// example while the file is still being written. A missing file is not locked. Other
+        /// exceptions, such as UnauthorizedAccessException, propagate.
         /// </summary>
         protected bool IsFileLocked()
         {
@@ -28,6 +28,11 @@ namespace GARRETRA.Scanner.Tasks
             try
             {
                 stream = new FileInfo(fileName).Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+            }
+            catch (FileNotFoundException)
+            {
+                // A missing file is not locked; the task's next step reports it.
+                return false;
             }
             catch (IOException)
             {

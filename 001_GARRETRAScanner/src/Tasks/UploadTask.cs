@@ -118,7 +118,7 @@ namespace GARRETRA.Scanner.Tasks
             {
                 percentage = value;
                 FirePropertyChangedEvent("Percentage");
-                FirePropertyChangedEvent("Status");
+                FirePropertyChangedEvent("StatusName");
                 FireUploadPercentageChanged();
             }
         }
@@ -333,12 +333,20 @@ namespace GARRETRA.Scanner.Tasks
                 Status = UploadTaskStatuses.Completed;
             }
 
-            MoveFileToUploadArchive();
+            try
+            {
+                MoveFileToUploadArchive();
+            }
+            catch (Exception ex)
+            {
+                // The file stays in upload\, and the slot is still released below.
+                Error = ex;
+            }
             LeaveUploadMode();
         }
 
         /// <summary>
-        /// The reported percentage drives Percentage, which also notifies Status for the UI.
+        /// The reported percentage drives Percentage, which also notifies StatusName for the UI.
         /// </summary>
         private void Client_UploadProgressChanged(object sender, UploadProgressChangedEventArgs e)
         {
