@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
 # Builds, tests and starts the programs under Mono (the stand-in for Windows here).
 #   bash run.sh test                       build and run every test; last line: "N passed, N failed"
-#   bash run.sh scanner                    start the scanner (001)
-#   bash run.sh wizard /fullname=.. ...    start the update wizard (005) with its arguments
+#   bash run.sh scanner                    start the scanner
+#   bash run.sh wizard /fullname=.. ...    start the update wizard with its arguments
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$(pwd)
@@ -26,7 +26,7 @@ if ! lpstat -p PDF >/dev/null 2>&1; then
 fi
 
 dotnet build GARRETRAScanner.slnx -v q -nologo >/tmp/build.log 2>&1 || { cat /tmp/build.log; exit 1; }
-BIN="$ROOT/001_GARRETRAScanner/bin/Debug/net48"
+BIN="$ROOT/GARRETRAScanner/bin/Debug/net48"
 X=""; [ -z "${DISPLAY:-}" ] && X="xvfb-run -a"
 
 case "${1:-}" in

@@ -1,5 +1,5 @@
 // Stand-in for the commercial GdPicture9 SDK, which can't be had here: only the members that the
-// 003 split classes call. PDF pages are loaded, cloned and saved with PDFsharp; a page is rendered
+// PDF split classes call. PDF pages are loaded, cloned and saved with PDFsharp; a page is rendered
 // by poppler-utils' pdftoppm into a TIFF file that an image handle stands for; multi-page TIFF
 // files are written with libtiff-tools' tiffcp. It has no licence of its own.
 using PdfSharp.Pdf;
