@@ -18,7 +18,7 @@ namespace UpdateService.Client
         public delegate void FileDownloadingStarted(int FajlMeret, String FajlNev);
         public delegate void FileDownloadingPacketReceived(int LetoltottMeret);
         public delegate void BackupStartedHandler(String Verzio);
-        public delegate void UpdateingStartedHandler(String Verzio);
+        public delegate void UpdatingStartedHandler(String Verzio);
 
         public event ErrorHandler OnError;
         public event InitFinishedHandler OnInitFinished;
@@ -30,7 +30,7 @@ namespace UpdateService.Client
         public event FileDownloadingPacketReceived OnFileDownloadingPacketReceived;
         public event EventHandler OnAllDownloadingFinished;
         public event BackupStartedHandler OnBackupStarted;
-        public event UpdateingStartedHandler OnUpdatingStarted;
+        public event UpdatingStartedHandler OnUpdatingStarted;
         public event EventHandler OnFinished;
 
         private void FireOnError(Exception e) { if (OnError != null) OnError(e); }
@@ -336,14 +336,14 @@ namespace UpdateService.Client
             Info.CreateNoWindow = true;
             Info.RedirectStandardError = true;
 
-            Process Anoska = new Process();
-            Anoska.StartInfo = Info;
+            Process Folyamat = new Process();
+            Folyamat.StartInfo = Info;
 
-            Anoska.Start();
+            Folyamat.Start();
             // Read before the wait, so a full error stream can't stop the child.
-            string Hiba = Anoska.StandardError.ReadToEnd();
-            Anoska.WaitForExit();
-            if (Anoska.ExitCode != 0)
+            string Hiba = Folyamat.StandardError.ReadToEnd();
+            Folyamat.WaitForExit();
+            if (Folyamat.ExitCode != 0)
                 throw new Exception(Hiba);
         }
 
@@ -374,11 +374,11 @@ namespace UpdateService.Client
             {
                 MappanBelulEllenorzese(MappaletoltesFolder, MappaletoltesFolder + "\\" + f.AktualisNev);
                 TextReader sr = new StreamReader(MappaletoltesFolder + "\\" + f.AktualisNev);
-                string Sor = "";
+                string Szkript = "";
                 string olvasottSor = "";
                 // Lines stay lines, so a "--" comment ends with its line.
                 while ((olvasottSor = sr.ReadLine()) != null)
-                    Sor += Environment.NewLine + olvasottSor;
+                    Szkript += Environment.NewLine + olvasottSor;
                 sr.Close();
 
                 if (Frissites.AdatbazisSzerverTipus != AdatbazisSzerverTipusok.Semmi)
@@ -399,7 +399,7 @@ namespace UpdateService.Client
                                 ConnectionString = "Server='" + AdatbazisSzerver + "';User ID=" + AdatbazisLoginFelhasznaloiNev +
                                     ";Password=" + AdatbazisLoginJelszo + ";Trusted_Connection=False;Initial Catalog='" + AdatbazisNev + "';Connection Timeout=5000";
                             }
-                            SqlParancs = new SqlCommand(Sor, new SqlConnection(ConnectionString));
+                            SqlParancs = new SqlCommand(Szkript, new SqlConnection(ConnectionString));
                             break;
                     }
 
@@ -407,7 +407,7 @@ namespace UpdateService.Client
                     try
                     {
                         // A "GO" line ends a batch, and each batch runs as a command of its own.
-                        foreach (string Koteg in Regex.Split(Sor, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+                        foreach (string Koteg in Regex.Split(Szkript, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
                         {
                             if (Koteg.Trim() == "")
                                 continue;
@@ -436,12 +436,12 @@ namespace UpdateService.Client
                 Info.UseShellExecute = false;
                 Info.CreateNoWindow = false;
                 Info.RedirectStandardError = true;
-                Process Anoska = new Process();
-                Anoska.StartInfo = Info;
-                Anoska.Start();
+                Process Folyamat = new Process();
+                Folyamat.StartInfo = Info;
+                Folyamat.Start();
                 // Read before the wait, so a full error stream can't stop the program.
-                Anoska.StandardError.ReadToEnd();
-                Anoska.WaitForExit();
+                Folyamat.StandardError.ReadToEnd();
+                Folyamat.WaitForExit();
             }
         }
 

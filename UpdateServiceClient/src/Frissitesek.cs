@@ -13,7 +13,7 @@ namespace UpdateService.Client
         public event UpdateListGetFinishedHandler OnUpdateListGetFinished;
         public event ErrorHandler OnError;
         private void FireOnError(Exception e) { if (OnError != null) OnError(e); }
-        private void FireOnOperationFinished(List<String> Result) { if (OnUpdateListGetFinished != null) OnUpdateListGetFinished(Result); }
+        private void FireOnUpdateListGetFinished(List<String> Result) { if (OnUpdateListGetFinished != null) OnUpdateListGetFinished(Result); }
 
         public VerzioSzam AktualisVerzio { get; set; }
         public String ProgramNev { get; set; }
@@ -46,7 +46,7 @@ namespace UpdateService.Client
                     throw new Exception("A klienset a szolgáltatás nem autentikálta.");
                 }
                 UpdateClient.Close();
-                FireOnOperationFinished(frissitesekNevei);
+                FireOnUpdateListGetFinished(frissitesekNevei);
             }
             catch (Exception e)
             {

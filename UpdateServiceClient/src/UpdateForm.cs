@@ -270,7 +270,7 @@ namespace UpdateService.Client
             frissitesTelepito.OnAllDownloadingFinished += new EventHandler(frissitesTelepito_OnAllDownloadingFinished);
             frissitesTelepito.OnFinished += new EventHandler(frissitesTelepito_OnFinished);
             frissitesTelepito.OnBackupStarted += new FrissitesTelepites.BackupStartedHandler(frissitesTelepito_OnBackupStarted);
-            frissitesTelepito.OnUpdatingStarted += new FrissitesTelepites.UpdateingStartedHandler(frissitesTelepito_OnUpdatingStarted);
+            frissitesTelepito.OnUpdatingStarted += new FrissitesTelepites.UpdatingStartedHandler(frissitesTelepito_OnUpdatingStarted);
 
 
             new Thread(new ThreadStart(

@@ -97,7 +97,7 @@ namespace GARRETRA.Scanner.Tests
             {
                 form.Show();
                 Assert.Equal(new object[] { "PDF", 1, "3", false }, new object[] { Find<ComboBox>(form, "comboBoxPrinter").SelectedItem,
-                    Find<ComboBox>(form, "comboBoxBarcodeType").SelectedIndex, Find<TextBox>(form, "textBoxUpdateDays").Text, Find<Panel>(form, "panelUpload").Enabled });
+                    Find<ComboBox>(form, "comboBoxBarcodeKind").SelectedIndex, Find<TextBox>(form, "textBoxUpdateDays").Text, Find<Panel>(form, "panelUpload").Enabled });
 
                 Find<Button>(form, "buttonPrintTestPage").PerformClick();
                 DocumentServer.WaitUntil(() => Directory.GetFiles(output).Except(before).Count() == 1 && Run("lpstat", "-o") == "");

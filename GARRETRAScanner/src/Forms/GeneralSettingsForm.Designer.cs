@@ -38,7 +38,7 @@ namespace GARRETRA.Scanner.Forms
             this.checkBoxCustomBarcodeUserCode = new System.Windows.Forms.CheckBox();
             this.label10 = new System.Windows.Forms.Label();
             this.checkBoxCustomBarcodeStamper = new System.Windows.Forms.CheckBox();
-            this.comboBoxBarcodeType = new System.Windows.Forms.ComboBox();
+            this.comboBoxBarcodeKind = new System.Windows.Forms.ComboBox();
             this.radioButtonBarcodeTypeImage = new System.Windows.Forms.RadioButton();
             this.radioButtonBarcodeTypeFont = new System.Windows.Forms.RadioButton();
             this.buttonPrintTestPage = new System.Windows.Forms.Button();
@@ -144,7 +144,7 @@ namespace GARRETRA.Scanner.Forms
             this.groupBoxBarcodeType.Controls.Add(this.checkBoxCustomBarcodeUserCode);
             this.groupBoxBarcodeType.Controls.Add(this.label10);
             this.groupBoxBarcodeType.Controls.Add(this.checkBoxCustomBarcodeStamper);
-            this.groupBoxBarcodeType.Controls.Add(this.comboBoxBarcodeType);
+            this.groupBoxBarcodeType.Controls.Add(this.comboBoxBarcodeKind);
             this.groupBoxBarcodeType.Controls.Add(this.radioButtonBarcodeTypeImage);
             this.groupBoxBarcodeType.Controls.Add(this.radioButtonBarcodeTypeFont);
             this.groupBoxBarcodeType.Location = new System.Drawing.Point(6, 59);
@@ -194,18 +194,18 @@ namespace GARRETRA.Scanner.Forms
             this.checkBoxCustomBarcodeStamper.Text = "Időbélyegző megjelenítése";
             this.checkBoxCustomBarcodeStamper.UseVisualStyleBackColor = true;
             // 
-            // comboBoxBarcodeType
+            // comboBoxBarcodeKind
             // 
-            this.comboBoxBarcodeType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxBarcodeType.Enabled = false;
-            this.comboBoxBarcodeType.FormattingEnabled = true;
-            this.comboBoxBarcodeType.Items.AddRange(new object[] {
+            this.comboBoxBarcodeKind.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxBarcodeKind.Enabled = false;
+            this.comboBoxBarcodeKind.FormattingEnabled = true;
+            this.comboBoxBarcodeKind.Items.AddRange(new object[] {
             "Code 39",
             "Code 128"});
-            this.comboBoxBarcodeType.Location = new System.Drawing.Point(240, 41);
-            this.comboBoxBarcodeType.Name = "comboBoxBarcodeType";
-            this.comboBoxBarcodeType.Size = new System.Drawing.Size(198, 21);
-            this.comboBoxBarcodeType.TabIndex = 3;
+            this.comboBoxBarcodeKind.Location = new System.Drawing.Point(240, 41);
+            this.comboBoxBarcodeKind.Name = "comboBoxBarcodeKind";
+            this.comboBoxBarcodeKind.Size = new System.Drawing.Size(198, 21);
+            this.comboBoxBarcodeKind.TabIndex = 3;
             // 
             // radioButtonBarcodeTypeImage
             // 
@@ -504,7 +504,7 @@ namespace GARRETRA.Scanner.Forms
         private System.Windows.Forms.CheckBox checkBoxCustomBarcodeUserCode;
         private System.Windows.Forms.CheckBox checkBoxCustomBarcodeStamper;
         private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.ComboBox comboBoxBarcodeType;
+        private System.Windows.Forms.ComboBox comboBoxBarcodeKind;
         private System.Windows.Forms.CheckBox checkBoxCustomBarcodeDeadline;
         private System.Windows.Forms.GroupBox groupBoxLabelSettings;
         private System.Windows.Forms.CheckBox checkBoxLabelClient;

@@ -17,7 +17,7 @@ namespace GARRETRA.Scanner.Forms
         {
             // Index 0 is set before the saved settings load so that the barcode kind always has a
             // selection. The test print casts this index even when the Font type is chosen.
-            comboBoxBarcodeType.SelectedIndex = 0;
+            comboBoxBarcodeKind.SelectedIndex = 0;
             // The printer list must be bound before LoadSettings, or the saved printer name has
             // nothing to match against.
             LoadPrinterList();
@@ -156,7 +156,7 @@ namespace GARRETRA.Scanner.Forms
                             // The enum's numeric value is used as the combo index, so BarcodeKinds
                             // must stay in the same order as the items "Code 39", "Code 128". The
                             // cast on save relies on the same order.
-                            comboBoxBarcodeType.SelectedIndex = Convert.ToInt32(SettingItem.BarcodeKind);
+                            comboBoxBarcodeKind.SelectedIndex = Convert.ToInt32(SettingItem.BarcodeKind);
                         }
 
                         checkBoxCustomBarcodeStamper.Checked = SettingItem.Stamper;
@@ -203,7 +203,7 @@ namespace GARRETRA.Scanner.Forms
 
                     if (radioButtonBarcodeTypeImage.Checked)
                     {
-                        SettingItem.BarcodeKind = (PrinterProvider.BarcodeKinds)comboBoxBarcodeType.SelectedIndex;
+                        SettingItem.BarcodeKind = (PrinterProvider.BarcodeKinds)comboBoxBarcodeKind.SelectedIndex;
                     }
                     else
                     {
@@ -249,7 +249,7 @@ namespace GARRETRA.Scanner.Forms
                                                 DateTime.Now.ToString("yyyy-MM-dd"),
                                                 DateTime.Now.ToString("yyyy-MM-dd"),
                                                 radioButtonBarcodeTypeFont.Checked ? PrinterProvider.BarcodeTypes.Font : PrinterProvider.BarcodeTypes.Image,
-                                                (PrinterProvider.BarcodeKinds)comboBoxBarcodeType.SelectedIndex,
+                                                (PrinterProvider.BarcodeKinds)comboBoxBarcodeKind.SelectedIndex,
                                                 checkBoxCustomBarcodeStamper.Checked,
                                                 checkBoxCustomBarcodeUserCode.Checked,
                                                 checkBoxCustomBarcodeDeadline.Checked, out Message
@@ -269,7 +269,7 @@ namespace GARRETRA.Scanner.Forms
 
         private void radioButtonBarcodeTypeFont_CheckedChanged(object sender, EventArgs e)
         {
-            comboBoxBarcodeType.Enabled = radioButtonBarcodeTypeImage.Checked;
+            comboBoxBarcodeKind.Enabled = radioButtonBarcodeTypeImage.Checked;
             label10.Enabled = radioButtonBarcodeTypeImage.Checked;
         }
     }
