@@ -1,14 +1,3 @@
-using System.Net.Http;
-using System.Net.Http.Formatting;
-using System.Net.Http.Headers;
-using System.Timers;
-using System.Security.Cryptography;
-using System.Windows.Forms;
-using GARRETRA.Scanner.Barcode;
-using GARRETRA.Scanner.Label;
-using GARRETRA.Scanner.CustomSplit;
-using GARRETRA.Scanner.Utils;
-
 namespace GARRETRA.Scanner
 {
     /// <summary>

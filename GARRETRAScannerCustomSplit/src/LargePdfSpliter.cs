@@ -30,10 +30,9 @@ namespace GARRETRA.Scanner.CustomSplit
         /// </summary>
         protected override String ConvertPdfToTif()
         {
-            GdPicture9.GdPictureImaging gdPictureImaging = new GdPictureImaging();
             GdPicture9.GdPicturePDF gdPicturePDF = new GdPicturePDF();
 
-            GdPicture9.GdPictureImaging gdPictureImaging2 = new GdPictureImaging();
+            GdPicture9.GdPictureImaging gdPictureImaging = new GdPictureImaging();
             int gdPictureImage = 0;
 
             GdPicture9.GdPictureStatus status = 0;
@@ -47,24 +46,21 @@ namespace GARRETRA.Scanner.CustomSplit
             if (gdPicturePDF.LoadFromFile(FileToSplit, false) == 0)
             {
                 //
-                // Csak az elsõ oldal, mert a vonalkód általában olyan a lapokon, hogy csomagok között választ el.
+                // Csak az első oldal, mert a vonalkód általában olyan a lapokon, hogy csomagok között választ el.
                 //
                 if (status == 0)
                 {
                     gdPicturePDF.SelectPage(1);
 
-                    int tmpGdPictureImage = 0;
-                    tmpGdPictureImage = gdPicturePDF.RenderPageToGdPictureImage(600.0f, true);
-
-                    gdPictureImage = tmpGdPictureImage;
-                    status = gdPictureImaging2.TiffSaveAsMultiPageFile(gdPictureImage, tifFileName, GdPicture9.TiffCompression.TiffCompressionLZW);
+                    gdPictureImage = gdPicturePDF.RenderPageToGdPictureImage(600.0f, true);
+                    status = gdPictureImaging.TiffSaveAsMultiPageFile(gdPictureImage, tifFileName, GdPicture9.TiffCompression.TiffCompressionLZW);
                 }
 
                 // Runs whether or not the save succeeded, so the file handle and the rendered
                 // image are freed in both cases.
-                gdPictureImaging2.TiffCloseMultiPageFile(gdPictureImage);
-                gdPictureImaging2.ReleaseGdPictureImage(gdPictureImage);
-                gdPictureImaging2.ClearGdPicture();
+                gdPictureImaging.TiffCloseMultiPageFile(gdPictureImage);
+                gdPictureImaging.ReleaseGdPictureImage(gdPictureImage);
+                gdPictureImaging.ClearGdPicture();
 
                 gdPicturePDF.CloseDocument();
                 gdPicturePDF.Dispose();

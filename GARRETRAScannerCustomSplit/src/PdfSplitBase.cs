@@ -104,7 +104,7 @@ namespace GARRETRA.Scanner.CustomSplit
                     if (tifFileName != "")
                     {
                         //
-                        // TIF-bõl kiolvasuk az oldalankénti barcodeokat
+                        // TIF-ből kiolvasuk az oldalankénti barcodeokat
                         ExtractBarcodes(tifFileName);
 
                         //
@@ -124,7 +124,7 @@ namespace GARRETRA.Scanner.CustomSplit
                         }
 
                         //
-                        // A TIF-bõl kiolvasott barcodes értékek alapján szétvágjuk a PDF-et
+                        // A TIF-ből kiolvasott barcodes értékek alapján szétvágjuk a PDF-et
                         return this.SplitAndSavePdf();
                     }
                 }
@@ -394,7 +394,7 @@ namespace GARRETRA.Scanner.CustomSplit
                 barcodeForSaveTo = _barcodeMap[actualPageNumber - 1];
 
                 //
-                // Továbblépünk amíg ugyanaz a barcode or elõfordul és már minden bein a barcode mapben
+                // Továbblépünk amíg ugyanaz a barcode or előfordul és már minden bein a barcode mapben
                 for (int j = actualPageNumber; j <= _barcodeMap.Length; j++)
                 {
                     //

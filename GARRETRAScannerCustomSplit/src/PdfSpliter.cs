@@ -30,10 +30,9 @@ namespace GARRETRA.Scanner.CustomSplit
         /// </summary>
         protected override String ConvertPdfToTif()
         {
-            GdPicture9.GdPictureImaging gdPictureImaging = new GdPictureImaging();
             GdPicture9.GdPicturePDF gdPicturePDF = new GdPicturePDF();
 
-            GdPicture9.GdPictureImaging gdPictureImaging2 = new GdPictureImaging();
+            GdPicture9.GdPictureImaging gdPictureImaging = new GdPictureImaging();
             int gdPictureImage = 0;
 
             GdPicture9.GdPictureStatus status = 0;
@@ -52,29 +51,28 @@ namespace GARRETRA.Scanner.CustomSplit
                     {
                         gdPicturePDF.SelectPage(i);
 
-                        int tmpGdPictureImage = 0;
-                        tmpGdPictureImage = gdPicturePDF.RenderPageToGdPictureImage(600.0f, true);
+                        int tmpGdPictureImage = gdPicturePDF.RenderPageToGdPictureImage(600.0f, true);
 
                         if (i == 1)
                         {
                             // The first page's image becomes the handle of the multi-page file and
                             // stays alive until the file is closed below.
                             gdPictureImage = tmpGdPictureImage;
-                            status = gdPictureImaging2.TiffSaveAsMultiPageFile(gdPictureImage, tifFileName, GdPicture9.TiffCompression.TiffCompressionLZW);
+                            status = gdPictureImaging.TiffSaveAsMultiPageFile(gdPictureImage, tifFileName, GdPicture9.TiffCompression.TiffCompressionLZW);
                         }
                         else
                         {
                             // Later pages are appended through that handle and released right
                             // away, so only one extra page image is held at a time.
-                            status = gdPictureImaging2.TiffAddToMultiPageFile(gdPictureImage, tmpGdPictureImage);
-                            gdPictureImaging2.ReleaseGdPictureImage(tmpGdPictureImage);
+                            status = gdPictureImaging.TiffAddToMultiPageFile(gdPictureImage, tmpGdPictureImage);
+                            gdPictureImaging.ReleaseGdPictureImage(tmpGdPictureImage);
                         }
                     }
                 }
 
-                gdPictureImaging2.TiffCloseMultiPageFile(gdPictureImage);
-                gdPictureImaging2.ReleaseGdPictureImage(gdPictureImage);
-                gdPictureImaging2.ClearGdPicture();
+                gdPictureImaging.TiffCloseMultiPageFile(gdPictureImage);
+                gdPictureImaging.ReleaseGdPictureImage(gdPictureImage);
+                gdPictureImaging.ClearGdPicture();
 
                 gdPicturePDF.CloseDocument();
                 gdPicturePDF.Dispose();

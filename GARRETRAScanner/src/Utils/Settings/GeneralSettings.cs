@@ -81,7 +81,7 @@ namespace GARRETRA.Scanner.Utils.Settings
                 this.PrinterName = "";
                 this.EnableUpload = false;
                 this.EnablePrint = false;
-                this.EnableUpload = false;
+                this.EnableUpdate = false;
                 this.UpdateDays = 0;
                 this.BarcodeType = PrinterProvider.BarcodeTypes.Font;
                 this.BarcodeKind = PrinterProvider.BarcodeKinds.Code39;
