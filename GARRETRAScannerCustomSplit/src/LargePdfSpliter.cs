@@ -70,8 +70,11 @@ namespace GARRETRA.Scanner.CustomSplit
                     return tifFileName;
                 }
             }
-            // Also reached when loading failed, so the document is released on that path too.
-            gdPicturePDF.Dispose();
+            else
+            {
+                // Loading failed; the document is released all the same.
+                gdPicturePDF.Dispose();
+            }
 
             return "";
         }
